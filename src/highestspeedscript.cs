@@ -11,6 +11,7 @@ public class highestspeedscript : MonoBehaviour
         Actualhighest = GetComponent<Text>();
         //Im Hauptmenü wird im SavingObjekt die letzte höchste geschwindigkeit angezeigt. Da das geladene objekt aber noch nicht existiert wird der verweis auf das objekt an diesem script nicht gespeichert.
         //Unity sucht deshalb das SavingObjekt im Hauptmenü neu, lädt die Daten und holt sich diese geschwindigkeit dann raus.
+        GameObject.Find("SavingObject").GetComponent<DataCollector>().Load();
         Actualhighest.text = GameObject.Find("SavingObject").GetComponent<DataCollector>().highestspeed.ToString("n2") + "ly/h";
     }
     void Update()
