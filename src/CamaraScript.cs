@@ -122,7 +122,7 @@ public class CamaraScript : MonoBehaviour
         {
             // Scaling by deltaTime keeps the roll speed the same at any frame rate.
             transform.Rotate(0, 0, -70 * Time.deltaTime);
-            amountRotated += rotateLimit * Time.deltaTime * -1;
+            amountRotated += rotateLimit * Time.deltaTime;
             // wirdgedreht is true while a slide is running, and false once it finishes.
             wirdgedreht = true;
             yield return null; 
@@ -143,7 +143,7 @@ public class CamaraScript : MonoBehaviour
         while (amountRotated <= 25.0f)
         {
             transform.Rotate(0, 0, 70 * Time.deltaTime);
-            amountRotated += rotateLimit * Time.deltaTime * -1;
+            amountRotated += rotateLimit * Time.deltaTime;
             wirdgedreht = true;
             yield return null;
         }
@@ -165,7 +165,7 @@ public class CamaraScript : MonoBehaviour
         while (amountRotated <= 25.0f)
         {
             transform.Rotate(0, 0, 70 * Time.deltaTime);
-            amountRotated += rotateLimit * Time.deltaTime * -1;
+            amountRotated += rotateLimit * Time.deltaTime;
             wirdgedreht = true;
             yield return null;
         }
@@ -185,7 +185,7 @@ public class CamaraScript : MonoBehaviour
         while (amountRotated <= 25.0f)
         {
             transform.Rotate(0, 0, -70 * Time.deltaTime);
-            amountRotated += rotateLimit * Time.deltaTime * -1;
+            amountRotated += rotateLimit * Time.deltaTime;
             wirdgedreht = true;
             yield return null;
         }

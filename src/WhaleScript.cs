@@ -19,10 +19,6 @@ public class WhaleScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        player.GetComponent<Rigidbody>();
-        WHALE1.GetComponent<Rigidbody>();
-        WHALE2.GetComponent<Rigidbody>(); 
-        WHALE2.GetComponent<Animator>();
     }
 
     // Update is called once per frame
