@@ -135,12 +135,7 @@ namespace UnityEngine
         {
             if (!methods.TryGetValue((type, name), out var method))
             {
-                const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-                for (var t = type; t != null && method == null; t = t.BaseType)
-                {
-                    method = t.GetMethod(name, any);
-                }
-                methods[(type, name)] = method;
+                method = methods[(type, name)] = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             }
             return method;
         }

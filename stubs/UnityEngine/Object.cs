@@ -157,7 +157,7 @@ namespace UnityEngine
 
         public Quaternion rotation { get; set; } = Quaternion.identity;
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value.x, value.y, value.z); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         public Transform parent { get; private set; }
 
