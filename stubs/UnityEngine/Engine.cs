@@ -112,7 +112,7 @@ namespace UnityEngine
         {
             foreach (var script in Scripts().ToList())
             {
-                if (script.started && script.enabled && !script.destroyed)
+                if (script.started && !script.destroyed)
                 {
                     Message(script, message);
                 }

@@ -73,8 +73,6 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
         public Component AddComponent(Type type)
         {
             var component = Attach((Component)Activator.CreateInstance(type));
@@ -114,14 +112,13 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public override string name => gameObject.name;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
     }
 
     public class MonoBehaviour : Behaviour
