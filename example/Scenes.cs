@@ -55,8 +55,7 @@ public static class Scenes
     private static void SampleScene()
     {
         var selector = new GameObject("SkinSelector", typeof(skinselector)).GetComponent<skinselector>();
-        var character = Engine.Prefab("DefaultSkin", typeof(Rigidbody), typeof(Animator), typeof(CharacterScript));
-        character.tag = "Skin";
+        var character = Character("DefaultSkin");
         var script = character.GetComponent<CharacterScript>();
         script.Level1 = Level("Level1");
         script.Level2 = Level("Level2");
@@ -72,14 +71,14 @@ public static class Scenes
         script.pausescreen = Engine.Prefab("PauseScreen", typeof(Canvas), typeof(HUDButton)).GetComponent<Canvas>();
         script.Fragments = Engine.Prefab("Fragments");
         selector.DefaultSkin = character;
-        selector.TurkeySkin = Skin("TurkeySkin", character);
-        selector.GreenSkin = Skin("GreenSkin", character);
-        selector.OrangeSkin = Skin("OrangeSkin", character);
-        selector.BlueSkin = Skin("BlueSkin", character);
-        selector.TurkiesSkin = Skin("TurkiesSkin", character);
-        selector.HeartSkin = Skin("HeartSkin", character);
-        selector.PinkSkin = Skin("PinkSkin", character);
-        selector.UnicornSkin = Skin("UnicornSkin", character);
+        selector.TurkeySkin = Skin("TurkeySkin", script);
+        selector.GreenSkin = Skin("GreenSkin", script);
+        selector.OrangeSkin = Skin("OrangeSkin", script);
+        selector.BlueSkin = Skin("BlueSkin", script);
+        selector.TurkiesSkin = Skin("TurkiesSkin", script);
+        selector.HeartSkin = Skin("HeartSkin", script);
+        selector.PinkSkin = Skin("PinkSkin", script);
+        selector.UnicornSkin = Skin("UnicornSkin", script);
 
         var camera = new GameObject("Main Camera", typeof(CamaraScript), typeof(AudioSource)).GetComponent<CamaraScript>();
         camera.COOL = new AudioClip { name = "COOL" };
@@ -112,15 +111,22 @@ public static class Scenes
         return level;
     }
 
-    /// <summary>Another skin: the same character with the same prefabs, under its own name.</summary>
-    private static GameObject Skin(string name, GameObject character)
+    /// <summary>A character prefab: tagged Skin, with body, animator and CharacterScript.</summary>
+    private static GameObject Character(string name)
     {
-        var skin = Engine.Prefab(name, typeof(Rigidbody), typeof(Animator), typeof(CharacterScript));
-        skin.tag = "Skin";
+        var character = Engine.Prefab(name, typeof(Rigidbody), typeof(Animator), typeof(CharacterScript));
+        character.tag = "Skin";
+        return character;
+    }
+
+    /// <summary>Another skin: the same character with the same prefabs, under its own name.</summary>
+    private static GameObject Skin(string name, CharacterScript original)
+    {
+        var skin = Character(name);
         var script = skin.GetComponent<CharacterScript>();
         foreach (var field in typeof(CharacterScript).GetFields())
         {
-            field.SetValue(script, field.GetValue(character.GetComponent<CharacterScript>()));
+            field.SetValue(script, field.GetValue(original));
         }
         return skin;
     }

@@ -42,12 +42,8 @@ namespace UnityEngine
         /// <summary>A child of parent, in the scene or a prefab as its parent is.</summary>
         public static GameObject Child(GameObject parent, string name, params Type[] components)
         {
-            var child = new GameObject(name, parent.inScene, Type.EmptyTypes);
+            var child = new GameObject(name, parent.inScene, components);
             child.transform.SetParent(parent.transform);
-            foreach (var type in components)
-            {
-                child.AddComponent(type);
-            }
             return child;
         }
 
@@ -112,7 +108,7 @@ namespace UnityEngine
         {
             foreach (var script in Scripts().ToList())
             {
-                if (script.started && !script.destroyed)
+                if (script.started)
                 {
                     Message(script, message);
                 }
