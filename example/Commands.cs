@@ -14,7 +14,7 @@ public static class Commands
     private const string Help = @"frames N        run N frames of 0.02 s
 click T.method  call that public method on the first T in the scene, as a button does
 tilt X          the accelerometer reads (X, 0, 0)
-touch TAG       an object tagged TAG enters the player's trigger (coins, powerup, ...)
+touch TAG       an object tagged TAG enters the player's trigger (CoinBlue, CoinRed, CoinGreen, CoinVio, powerup, ...)
 hit TAG         an object tagged TAG touches the player (dead, pff, pfl, pfr, platformXL, ...)
 leave TAG       the last object tagged TAG stops touching the player
 show            the active scene and its objects
