@@ -59,6 +59,12 @@ public class CamaraScript : MonoBehaviour
 
     private void FixedUpdate()
     {
+        // The player is spawned in an Update, so a physics step can come before it exists, or after
+        // it has died.
+        if (Player == null)
+        {
+            return;
+        }
         // The camera sits 1 unit above and 5 units behind the player, with no smoothing.
         campos = new Vector3(Player.transform.position.x, Player.transform.position.y +1, Player.transform.position.z -5);
         transform.position = campos;

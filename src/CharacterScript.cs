@@ -148,7 +148,7 @@ public class CharacterScript : MonoBehaviour
     public void resumeee()
     {
         pausescreenerstellt = false;
-        Destroy(PAUSESCREEN);
+        Destroy(PAUSESCREEN.gameObject);
         pausevalue = false;
     }
 
@@ -277,6 +277,7 @@ public class CharacterScript : MonoBehaviour
     {
         if (other.gameObject.CompareTag("powerup"))
         {
+            StopCoroutine("powerup");
             StartCoroutine("powerup");
             onpower = true;
         }
@@ -957,8 +958,8 @@ public class CharacterScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Each pickup starts its own 10 s timer in scaled time, and the first one to end clears
-    /// onpower.
+    /// Each pickup stops the running timer and starts a new 10 s one in scaled time, which clears
+    /// onpower when it ends.
     /// </summary>
     IEnumerator powerup()
     {

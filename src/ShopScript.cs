@@ -257,7 +257,7 @@ public class ShopScript : MonoBehaviour
             FindObjectOfType<DataCollector>().actualicoins -= 10000;
             FindObjectOfType<DataCollector>().boughtblueskin = true;
             FindObjectOfType<actualcoinscript>().coinsupdated = false;
-            FindObjectOfType<OrangeSkinButton>().colorchanged = false;
+            FindObjectOfType<BlueSkinButton>().colorchanged = false;
             FindObjectOfType<DataCollector>().Save();
             FindObjectOfType<MenuCreator>().destroyallasks();
         }

@@ -176,6 +176,8 @@ public class RunTests : EngineTest
         Assert.Equal(-5f, Physics.gravity.x);
         Run("hit platformXL", "frames 2");
         Assert.Equal((0f, 1), (Physics.gravity.x, Character.usedf));
+        Run("frames 40");
+        Assert.False(Camera.wirdgedreht);
         Run("hit pfr", "frames 1");
         Assert.True(Camera.wirdgedreht);
     }
@@ -210,7 +212,7 @@ public class RunTests : EngineTest
         Run("frames 20");
         Assert.Equal((0f, 1, speed, z), (Time.timeScale, Count("PauseScreen(Clone)"), Character.speed, Player.transform.position.z));
         Run("click HUDButton.reumee", "frames 3");
-        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal((1f, 0), (Time.timeScale, Count("PauseScreen(Clone)")));
         Assert.True(Character.speed > speed);
         Run("click HUDButton.pauseee", "frames 2", "click HUDButton.backtomenu", "frames 1");
         Assert.Equal(("Intro", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));

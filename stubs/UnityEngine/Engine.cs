@@ -179,6 +179,11 @@ namespace UnityEngine
             }
         }
 
+        internal static void StopCoroutine(MonoBehaviour owner, string name)
+        {
+            routines.RemoveAll(r => r.owner == owner && r.name == name);
+        }
+
         private static void Resume(Routine routine)
         {
             routine.frame = frame;

@@ -127,6 +127,9 @@ namespace UnityEngine
 
         /// <summary>Runs the named IEnumerator method of this script up to its first yield.</summary>
         public void StartCoroutine(string methodName) => Engine.StartCoroutine(this, methodName);
+
+        /// <summary>Stops every coroutine of this script that runs the named method.</summary>
+        public void StopCoroutine(string methodName) => Engine.StopCoroutine(this, methodName);
     }
 
     public class WaitForSeconds
