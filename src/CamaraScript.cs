@@ -17,8 +17,8 @@ public class CamaraScript : MonoBehaviour
     public AudioClip COOL;
     public AudioClip WOW;
     public AudioClip OK;
-    private AudioSource thespirit;
-    private int randomnamber;
+    private AudioSource audioSource;
+    private int randomNumber;
     private bool gewohlt;
 
     // Start is called before the first frame update
@@ -30,21 +30,21 @@ public class CamaraScript : MonoBehaviour
         // The starting rotation is kept so camaracorrection can return the camera to it after lane
         // tilts.
         camstartrot = cam.rotation;
-        thespirit = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         // The integer Range excludes its upper bound, so this gives 1, 2 or 3, one value for each
         // greeting clip.
-        randomnamber = Random.Range(1, 4);
-        if (randomnamber == 1)
+        randomNumber = Random.Range(1, 4);
+        if (randomNumber == 1)
         {
-            thespirit.PlayOneShot(COOL);
+            audioSource.PlayOneShot(COOL);
         }
-        if (randomnamber == 2)
+        if (randomNumber == 2)
         {
-            thespirit.PlayOneShot(WOW);
+            audioSource.PlayOneShot(WOW);
         }
-        if (randomnamber == 3)
+        if (randomNumber == 3)
         {
-            thespirit.PlayOneShot(OK);
+            audioSource.PlayOneShot(OK);
         }
 
     }
