@@ -30,7 +30,7 @@ public class CharacterScript : MonoBehaviour
     public bool timer;
 
     private bool onpower;
-    private Rigidbody characterr;
+    private Rigidbody characterBody;
 
     public float rotationtest;
     public float rotzpos;
@@ -120,7 +120,7 @@ public class CharacterScript : MonoBehaviour
 
     void Start()
     {
-        characterr = GetComponent<Rigidbody>();
+        characterBody = GetComponent<Rigidbody>();
 
         activeLevels = new List<GameObject>();
         
@@ -129,7 +129,7 @@ public class CharacterScript : MonoBehaviour
 
     public void LateUpdate()
     {
-        characterr.transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y,
+        characterBody.transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y,
             transform.eulerAngles.z);
     }
 
@@ -175,7 +175,7 @@ public class CharacterScript : MonoBehaviour
         // a batch covers 400, which matches the step of spawnD2. Example: with spawnD2 at 0, the
         // first frame spawns pieces at offsets 0, 100, 200 and 300, and the next batch starts once
         // the character passes z 200.
-        if (characterr.transform.position.z + 200 > spawnD2)
+        if (characterBody.transform.position.z + 200 > spawnD2)
         {
             for (int i = 0; i < amountSpawned; i++)
             {
@@ -264,7 +264,7 @@ public class CharacterScript : MonoBehaviour
         // activeLevels is only ever appended to, so index lvl is the lvl-th piece spawned. Once a
         // piece lies 170 behind, one is dropped per 100 travelled, the same spacing the pieces are
         // spawned at.
-        if (characterr.transform.position.z - 170f > spawnD)
+        if (characterBody.transform.position.z - 170f > spawnD)
         {
             DeleteLevel(lvl);
 
@@ -419,7 +419,7 @@ public class CharacterScript : MonoBehaviour
             usedleft = 1;
             usedright = 1;
             FindObjectOfType<CamaraScript>().camaraleft();
-            characterr.transform.rotation =
+            characterBody.transform.rotation =
                 Quaternion.Euler(transform.eulerAngles.x, 0, 0);
             clickedarrowright = false;
             clickedarrowleft = false;
@@ -430,7 +430,7 @@ public class CharacterScript : MonoBehaviour
             usedright = 1;
             usedleft = 1;
             FindObjectOfType<CamaraScript>().camararight2();
-            characterr.transform.rotation =
+            characterBody.transform.rotation =
                 Quaternion.Euler(transform.eulerAngles.x, 0, 0);
             clickedarrowright = false;
             clickedarrowleft = false;
@@ -481,7 +481,7 @@ public class CharacterScript : MonoBehaviour
                 FindObjectOfType<CamaraScript>().camararight();
             }
 
-            characterr.transform.rotation =
+            characterBody.transform.rotation =
                 Quaternion.Euler(transform.eulerAngles.x, 0, -41);
         }
 
@@ -496,7 +496,7 @@ public class CharacterScript : MonoBehaviour
                 FindObjectOfType<CamaraScript>().camaraleft2();
             }
 
-            characterr.transform.rotation =
+            characterBody.transform.rotation =
                 Quaternion.Euler(transform.eulerAngles.x, 0, 41);
         }
 
@@ -634,10 +634,10 @@ public class CharacterScript : MonoBehaviour
         // The second left arrow appears only at the -5.8 bound.
         if (usedf == 0)
         {
-            characterr.transform.position = new Vector3(
-                Mathf.Clamp(characterr.transform.position.x, -5.8f, 3.8f),
-                characterr.transform.position.y,
-                characterr.transform.position.z);
+            characterBody.transform.position = new Vector3(
+                Mathf.Clamp(characterBody.transform.position.x, -5.8f, 3.8f),
+                characterBody.transform.position.y,
+                characterBody.transform.position.z);
             wasonXL = 1;
         }
 
@@ -656,7 +656,7 @@ public class CharacterScript : MonoBehaviour
         }
 
         //Pfeil rechts
-        if (characterr.transform.position.x >= 3.5 && arightcheck == 0 && OnLvl1 == 0 && wasonXL == 1 &&
+        if (characterBody.transform.position.x >= 3.5 && arightcheck == 0 && OnLvl1 == 0 && wasonXL == 1 &&
             sliding == false && OnLvl4 == 1 && usedf == 0)
         {
             ARROWRIGHT = Instantiate(ArrowRight, ArrowRight.transform.position, Quaternion.identity);
@@ -664,14 +664,14 @@ public class CharacterScript : MonoBehaviour
             arightcheck = 1;
         }
 
-        if (characterr.transform.position.x <= 3.7)
+        if (characterBody.transform.position.x <= 3.7)
         {
             Destroy(ARROWRIGHT);
             arightcheck = 0;
         }
 
         //Pfeil links
-        if (characterr.transform.position.x <= 6 && aleftcheck == 0 && usedleft == 0 && OnLvl1 == 0 &&
+        if (characterBody.transform.position.x <= 6 && aleftcheck == 0 && usedleft == 0 && OnLvl1 == 0 &&
             sliding == false && OnLvl4 == 1)
         {
             ARROWLEFT = Instantiate(ArrowLeft, ArrowLeft.transform.position, Quaternion.identity);
@@ -680,28 +680,28 @@ public class CharacterScript : MonoBehaviour
 
         // This arrow is created for x up to 6 but removed at 5 or less and at 6.2 or more, so it
         // persists only for x in (5, 6].
-        if (characterr.transform.position.x >= 6.2 || characterr.transform.position.x <= 5)
+        if (characterBody.transform.position.x >= 6.2 || characterBody.transform.position.x <= 5)
         {
             Destroy(ARROWLEFT);
             aleftcheck = 0;
         }
 
         //Pfeil links 2
-        if (characterr.transform.position.x <= -5.8 && aleftcheck2 == 0 && OnLvl1 == 0 && wasonXL == 1 &&
+        if (characterBody.transform.position.x <= -5.8 && aleftcheck2 == 0 && OnLvl1 == 0 && wasonXL == 1 &&
             sliding == false && OnLvl4 == 1 && usedf == 0)
         {
             ARROWLEFT2 = Instantiate(ArrowLeft2, ArrowLeft2.transform.position, Quaternion.identity);
             aleftcheck2 = 1;
         }
 
-        if (characterr.transform.position.x >= -5.5)
+        if (characterBody.transform.position.x >= -5.5)
         {
             Destroy(ARROWLEFT2);
             aleftcheck2 = 0;
         }
 
         //Pfeil rechts 2
-        if (characterr.transform.position.x >= -8 && arightcheck2 == 0 && usedright == 0 && sliding == false &&
+        if (characterBody.transform.position.x >= -8 && arightcheck2 == 0 && usedright == 0 && sliding == false &&
             OnLvl4 == 1)
         {
             ARROWRIGHT2 = Instantiate(ArrowRight2, ArrowRight2.transform.position, Quaternion.identity);
@@ -709,7 +709,7 @@ public class CharacterScript : MonoBehaviour
         }
 
         // This arrow persists only for x in [-8, -7).
-        if (characterr.transform.position.x <= -8.2 || characterr.transform.position.x >= -7)
+        if (characterBody.transform.position.x <= -8.2 || characterBody.transform.position.x >= -7)
         {
             Destroy(ARROWRIGHT2);
             arightcheck2 = 0;
@@ -717,7 +717,7 @@ public class CharacterScript : MonoBehaviour
 
         // Speed starts at 3 and grows by 0.3 per second below, e.g. 21 after 60 s. Forward motion
         // moves the transform in world space, outside the Rigidbody velocity.
-        characterr.transform.Translate(0, 0
+        characterBody.transform.Translate(0, 0
             , speed * Time.deltaTime, Space.World);
 
         // Tilt steering moves 0.47 times the accelerometer x per fixed step, without time scaling.
@@ -800,8 +800,8 @@ public class CharacterScript : MonoBehaviour
         // build up during the roll, and laufenactiv false stops tilt steering.
         while (sliderotate < 300)
         {
-            characterr.transform.Rotate(0, 0, 300 * Time.deltaTime);
-            characterr.velocity = new Vector3(4.5f, 2.5f, 0);
+            characterBody.transform.Rotate(0, 0, 300 * Time.deltaTime);
+            characterBody.velocity = new Vector3(4.5f, 2.5f, 0);
             laufenactiv = false;
             sliderotate += 10f;
             yield return null;
@@ -816,7 +816,7 @@ public class CharacterScript : MonoBehaviour
         usedleft = 0;
         laufenactiv = true;
         sliding = false;
-        characterr.transform.rotation =
+        characterBody.transform.rotation =
             Quaternion.Euler(this.transform.eulerAngles.x, 0, -41);
     }
 
@@ -831,8 +831,8 @@ public class CharacterScript : MonoBehaviour
         while (sliderotate < 300)
         {
             Physics.gravity = new Vector3(0, -10, 0);
-            characterr.transform.Rotate(0, 0, -300 * Time.deltaTime);
-            characterr.velocity = new Vector3(-3, 4, 0);
+            characterBody.transform.Rotate(0, 0, -300 * Time.deltaTime);
+            characterBody.velocity = new Vector3(-3, 4, 0);
             laufenactiv = false;
             sliderotate += 10f;
             yield return null;
@@ -849,7 +849,7 @@ public class CharacterScript : MonoBehaviour
 
         sliding = false;
         laufenactiv = true;
-        characterr.transform.rotation =
+        characterBody.transform.rotation =
             Quaternion.Euler(this.transform.eulerAngles.x, 0, 0);
         camaragedreht = false;
     }
@@ -865,9 +865,9 @@ public class CharacterScript : MonoBehaviour
         sliderotate = 0f;
         while (sliderotate < 300)
         {
-            characterr.transform.Rotate(0, 0, 300 * Time.deltaTime);
+            characterBody.transform.Rotate(0, 0, 300 * Time.deltaTime);
             laufenactiv = false;
-            characterr.velocity = new Vector3(-5f, 3, 0);
+            characterBody.velocity = new Vector3(-5f, 3, 0);
             sliderotate += 10f;
             yield return null;
         }
@@ -880,7 +880,7 @@ public class CharacterScript : MonoBehaviour
         sliding = false;
         usedright = 0;
         laufenactiv = true;
-        characterr.transform.rotation =
+        characterBody.transform.rotation =
             Quaternion.Euler(this.transform.eulerAngles.x, 0, 41);
     }
 
@@ -895,9 +895,9 @@ public class CharacterScript : MonoBehaviour
         // The loop runs 44 frames (0 to 430), about 220 degrees of roll at 60 fps.
         while (sliderotate < 437)
         {
-            characterr.transform.Rotate(0, 0, 300 * Time.deltaTime);
+            characterBody.transform.Rotate(0, 0, 300 * Time.deltaTime);
             laufenactiv = false;
-            characterr.velocity = new Vector3(3, 4, 0);
+            characterBody.velocity = new Vector3(3, 4, 0);
             sliderotate += 10f;
             yield return null;
         }
@@ -912,25 +912,25 @@ public class CharacterScript : MonoBehaviour
 
         sliding = false;
         laufenactiv = true;
-        characterr.transform.rotation =
+        characterBody.transform.rotation =
             Quaternion.Euler(this.transform.eulerAngles.x, 0, 0);
         camaragedreht = false;
     }
 
     IEnumerator jumprotate()
     {
-        characterr.AddForce(Vector3.up * 7, ForceMode.Impulse);
-        characterr.AddForce(Vector3.forward * 5, ForceMode.Impulse);
+        characterBody.AddForce(Vector3.up * 7, ForceMode.Impulse);
+        characterBody.AddForce(Vector3.forward * 5, ForceMode.Impulse);
         // The loop runs 34 frames (0 to 495 in steps of 15) at 250 degrees per second of pitch,
         // about 142 degrees at 60 fps, before the rotation is snapped back to identity.
         while (jumprotateter <= 500)
         {
-            characterr.transform.Rotate(-250 * Time.deltaTime, 0, 0);
+            characterBody.transform.Rotate(-250 * Time.deltaTime, 0, 0);
             jumprotateter += 15;
             yield return null;
         }
 
-        characterr.transform.rotation = Quaternion.Euler(0, 0, 0);
+        characterBody.transform.rotation = Quaternion.Euler(0, 0, 0);
         jumprotateter = 0;
 
         yield return null;
@@ -938,9 +938,9 @@ public class CharacterScript : MonoBehaviour
 
     IEnumerator jumpsideleft()
     {
-        characterr.AddForce(Vector3.up * 8, ForceMode.Impulse);
-        characterr.AddForce(Vector3.forward * 8, ForceMode.Impulse);
-        characterr.transform.rotation =
+        characterBody.AddForce(Vector3.up * 8, ForceMode.Impulse);
+        characterBody.AddForce(Vector3.forward * 8, ForceMode.Impulse);
+        characterBody.transform.rotation =
             Quaternion.Euler(0, 0, 41);
         usedright = 1;
 
@@ -949,9 +949,9 @@ public class CharacterScript : MonoBehaviour
 
     IEnumerator jumpsideright()
     {
-        characterr.AddForce(Vector3.up * 8, ForceMode.Impulse);
-        characterr.AddForce(Vector3.forward * 8, ForceMode.Impulse);
-        characterr.transform.rotation =
+        characterBody.AddForce(Vector3.up * 8, ForceMode.Impulse);
+        characterBody.AddForce(Vector3.forward * 8, ForceMode.Impulse);
+        characterBody.transform.rotation =
             Quaternion.Euler(0, 0, -41);
         usedleft = 1;
         yield return null;
@@ -976,7 +976,7 @@ public class CharacterScript : MonoBehaviour
     /// </summary>
     IEnumerator dead()
     {
-        Instantiate(Fragments, characterr.transform.position, characterr.transform.rotation);
+        Instantiate(Fragments, characterBody.transform.position, characterBody.transform.rotation);
 
         Destroy(this.gameObject);
         FindObjectOfType<fordead>().deadd();
