@@ -67,9 +67,9 @@ public class CharacterScript : MonoBehaviour
     private GameObject LEVEL7;
 
     private float spawnZ;
-    private float spawnD;
+    private float deleteZ;
 
-    private float spawnD2;
+    private float spawnBatchZ;
 
     private int lvl;
 
@@ -172,10 +172,10 @@ public class CharacterScript : MonoBehaviour
         }
 
         // Pieces spawn in batches of amountSpawned, each placed 100 further along z. With 4 pieces
-        // a batch covers 400, which matches the step of spawnD2. Example: with spawnD2 at 0, the
-        // first frame spawns pieces at offsets 0, 100, 200 and 300, and the next batch starts once
-        // the character passes z 200.
-        if (characterBody.transform.position.z + 200 > spawnD2)
+        // a batch covers 400, which matches the step of spawnBatchZ. Example: with spawnBatchZ at
+        // 0, the first frame spawns pieces at offsets 0, 100, 200 and 300, and the next batch
+        // starts once the character passes z 200.
+        if (characterBody.transform.position.z + 200 > spawnBatchZ)
         {
             for (int i = 0; i < amountSpawned; i++)
             {
@@ -258,17 +258,17 @@ public class CharacterScript : MonoBehaviour
             }
 
 
-            spawnD2 = spawnD2 + 400;
+            spawnBatchZ = spawnBatchZ + 400;
         }
 
         // activeLevels is only ever appended to, so index lvl is the lvl-th piece spawned. Once a
         // piece lies 170 behind, one is dropped per 100 travelled, the same spacing the pieces are
         // spawned at.
-        if (characterBody.transform.position.z - 170f > spawnD)
+        if (characterBody.transform.position.z - 170f > deleteZ)
         {
             DeleteLevel(lvl);
 
-            spawnD = spawnD + 100;
+            deleteZ = deleteZ + 100;
             lvl++;
         }
     }
