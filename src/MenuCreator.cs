@@ -47,7 +47,7 @@ public class MenuCreator : MonoBehaviour
     /// <summary>
     /// Guards the loading screen so repeated clicks during the scene load spawn it only once.
     /// </summary>
-    private bool geladon = false;
+    private bool geladen = false;
     public GameObject notenough;
     private GameObject NOTENOUGH;
     public GameObject askturkey;
@@ -77,10 +77,10 @@ public class MenuCreator : MonoBehaviour
 
     public void laadee()
     {
-        if (geladon == false)
+        if (geladen == false)
         {
             LOADING = Instantiate(loading, loading.transform.position, Quaternion.identity);
-            geladon = true;
+            geladen = true;
         }
     }
 
