@@ -8,7 +8,6 @@ public class whaliescript : MonoBehaviour
     {
         // Find returns null when no active object named "whalie" exists, and Update then throws.
         whalie = GameObject.Find("whalie");
-        Rigidbody rb = whalie.GetComponent<Rigidbody>();
     }
 
     // Update is called once per frame
