@@ -169,7 +169,7 @@ public class RunTests : EngineTest
         Assert.Equal((0, true), (Count("ArrowRight(Clone)"), Camera.wirdgedreht));
         Run("frames 40");
         Assert.False(Camera.wirdgedreht);
-        Assert.Equal(360 - 70 * 0.02f * 31, Camera.transform.eulerAngles.z, 1);
+        Assert.Equal(360 - 70 * Engine.Step * 31, Camera.transform.eulerAngles.z, 1);
         Run("frames 90");
         Assert.Equal(0, Character.usedleft);
         Assert.Equal(319, Player.transform.eulerAngles.z, 1);
@@ -230,7 +230,7 @@ public class RunTests : EngineTest
         Run("frames 2");
         var whale = GameObject.Find("Whale2(Clone)").transform.position.z;
         Run("frames 10");
-        Assert.Equal(whale - 27.7f * 0.2f, GameObject.Find("Whale2(Clone)").transform.position.z, 3);
+        Assert.Equal(whale - 27.7f * 10 * Engine.Step, GameObject.Find("Whale2(Clone)").transform.position.z, 3);
         Run("touch level5checker");
         Assert.Equal("fallo", GameObject.Find("Meteor1").GetComponent<Animator>().playedState);
         Run("frames 1200");
